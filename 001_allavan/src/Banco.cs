@@ -24,7 +24,7 @@ namespace allavan
         public static string stringConnection = bancodedados;
 
         /// <summary>
-        /// One shared connection for abreBanco, insere and consulta; consulta2 opens its own per
+        /// One shared connection for abreBanco, insere and consultaODBC; consulta opens its own per
         /// call.
         /// </summary>
         public static OdbcConnection DbConnection = new OdbcConnection(stringConnection);
@@ -117,7 +117,7 @@ namespace allavan
         /// Needs the shared connection open; errors reach the caller, who must close the returned
         /// reader.
         /// </summary>
-        public static OdbcDataReader consulta(string sql)
+        public static OdbcDataReader consultaODBC(string sql)
         {
             DbCommand = DbConnection.CreateCommand();
             DbCommand.CommandText = sql;
@@ -125,7 +125,7 @@ namespace allavan
             return DbDataReader;
         }
 
-        public static System.Data.DataTable consulta2(string sql)
+        public static System.Data.DataTable consulta(string sql)
         {
             OdbcCommand cmd = new OdbcCommand(sql);
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.Odbc;
+using allavan;
 
 namespace MelvoRix {
 
@@ -507,8 +508,9 @@ namespace MelvoRix {
 
         private void Form1_Resize(object sender, EventArgs e) {
             // Restoring the window processes pending notifications at once, without waiting for
-            // the next tick.
-            if (this.WindowState == FormWindowState.Normal) {
+            // the next tick. The designer's autoscaling resizes the form before it is shown, which
+            // must not poll.
+            if (this.WindowState == FormWindowState.Normal && this.Visible) {
                 verificaNotificacao();
             }
         }
