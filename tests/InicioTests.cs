@@ -34,6 +34,8 @@ namespace VALRALINComanda.Tests {
             };
             timer.Start();
 
+            // A fresh start: Main opens the shared connection that other tests may have left open.
+            allavan.Banco.fechaBanco();
             typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
 
             Assert.Equal(new[] { "Ana" }, aparelhos);

@@ -81,12 +81,17 @@ namespace VALRALINComanda.Tests {
     /// </summary>
     static class Janela {
 
-        public static Form1 Abrir() {
+        /// <summary>
+        /// Opens the window on the shared connection, as Program does, on the tab named.
+        /// </summary>
+        public static Form1 Abrir(string aba) {
             if (!Banco.bancoaberto) {
                 Banco.abreBanco();
             }
             Form1 janela = new Form1();
             janela.Show();
+            Application.DoEvents();
+            Controle<TabControl>(janela, "tabs").SelectedTab = Controle<TabPage>(janela, aba);
             Application.DoEvents();
             return janela;
         }
