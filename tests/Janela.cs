@@ -46,7 +46,7 @@ namespace VALRALINComanda.Tests {
 
     /// <summary>
     /// Answers the message boxes that the window shows, as a user would: Yes / No from the list given,
-    /// in order, and OK for the rest. Keeps the texts shown.
+    /// in order (No once it is used up), and OK for the rest. Keeps the texts shown.
     /// </summary>
     sealed class Caixas : IDisposable {
 
@@ -67,7 +67,7 @@ namespace VALRALINComanda.Tests {
             }
             Textos.Add((string)Janela.Campo(caixa, "msgbox_text"));
             Button[] botoes = ((Button[])Janela.Campo(caixa, "buttons")).Where(b => b != null).ToArray();
-            string resposta = botoes.Any(b => b.Text == "Yes") ? respostas.Dequeue() : "OK";
+            string resposta = !botoes.Any(b => b.Text == "Yes") ? "OK" : respostas.Count > 0 ? respostas.Dequeue() : "No";
             botoes.First(b => b.Text == resposta).PerformClick();
         }
 
@@ -82,7 +82,8 @@ namespace VALRALINComanda.Tests {
     static class Janela {
 
         /// <summary>
-        /// Opens the window on the shared connection, as Program does, on the tab named.
+        /// Opens the window on the shared connection, as Program does, and restores it from the
+        /// minimized start, on the tab named.
         /// </summary>
         public static Form1 Abrir(string aba) {
             if (!Banco.bancoaberto) {
@@ -90,10 +91,23 @@ namespace VALRALINComanda.Tests {
             }
             Form1 janela = new Form1();
             janela.Show();
-            Application.DoEvents();
+            Esperar(janela, FormWindowState.Minimized);
+            Esperar(janela, FormWindowState.Normal);
             Controle<TabControl>(janela, "tabs").SelectedTab = Controle<TabPage>(janela, aba);
             Application.DoEvents();
             return janela;
+        }
+
+        /// <summary>
+        /// Sets the window's state and waits, up to three seconds, until the window manager has done it.
+        /// </summary>
+        public static void Esperar(Form janela, FormWindowState estado) {
+            janela.WindowState = estado;
+            for (int i = 0; i < 150 && janela.WindowState != estado; i++) {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Application.DoEvents();
         }
 
         public static T Controle<T>(Form janela, string nome) where T : Control {
