@@ -18,6 +18,7 @@ if ! odbcinst -q -d -n "MySQL ODBC 5.1 Driver" >/dev/null 2>&1; then
 fi
 
 if ! mysqladmin ping >/dev/null 2>&1 && ! mysqladmin -uroot -pYOUR_PASSWORD ping >/dev/null 2>&1; then
+  mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
   (mysqld_safe >/dev/null 2>&1 &)
   for _ in $(seq 60); do
     mysqladmin ping >/dev/null 2>&1 && break
