@@ -38,8 +38,9 @@ namespace VALRALINComanda.Tests {
             using (Form1 j = Janela.Abrir("tabPage3")) {
                 Notificacao(0, "Chame a gerente");
                 Notificacao(1, "Preciso de troco", "7");
+                Db.Valor("INSERT INTO notificacoes (tipomensagem, notificacao) VALUES (0, ?)", "Sem aparelho");
                 Caixas caixas = Poll(j);
-                Assert.Equal(new[] { "Chame a gerente", "Mensagem enviada pelo Garçom ( Zeca ) \n\nPreciso de troco" }, caixas.Textos);
+                Assert.Equal(new[] { "Chame a gerente", "Mensagem enviada pelo Garçom ( Zeca ) \n\nPreciso de troco", "Sem aparelho" }, caixas.Textos);
                 Assert.Equal("Mensagem enviada pelo Garçom ( Zeca ) \n\nPreciso de troco", Db.Texto("SELECT notificacao FROM notificacoes WHERE tipomensagem = 1"));
                 Assert.Equal("0", Db.Texto("SELECT COUNT(*) FROM notificacoes WHERE status = '0'"));
             }
@@ -119,6 +120,15 @@ namespace VALRALINComanda.Tests {
                 Assert.Equal(new[] { "Pizza terminado" }, Poll(j).Textos);
             }
             Assert.Equal("3", Db.Texto("SELECT COUNT(*) FROM notificacoes WHERE status = '1' AND inserido = '1'"));
+        }
+
+        [Fact]
+        public void ErroNumaLinhaNaoParaOPoll() {
+            using (Form1 j = Janela.Abrir("tabPage3")) {
+                Notificacao(2, "Remover Coca da mesa 12", "0", 99);
+                Assert.Equal(new[] { "Remover Coca da mesa 12\nConfirma?", "No data exists for the row/column." }, Poll(j, "Yes").Textos);
+                Assert.True(((Timer)Janela.Campo(j, "timer")).Enabled);
+            }
         }
 
         [Fact]

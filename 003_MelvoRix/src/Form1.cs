@@ -49,11 +49,11 @@ namespace MelvoRix {
                     sql = "SELECT id,tipomensagem,notificacao,IF(ISNULL(referencia),0,referencia),IF(ISNULL(iditem),-1,iditem) AS iditem, IF(ISNULL(comanda),0,comanda), vendedor FROM notificacoes WHERE status='0' AND vendedor='0' OR (tipomensagem='2' AND status='0') OR (tipomensagem='1' AND status='0') OR (tipomensagem='5' AND status='0')";
                     OdbcDataReader rs = Banco.consultaODBC(sql);
                
-                    if (rs.HasRows && !rs.IsDBNull(0)) {
+                    if (rs.HasRows) {
 
                         // The poll is paused while the loop shows modal boxes, so a tick does not
                         // start a second pass over the same pending rows. It is started again
-                        // after the batch.
+                        // after the batch, or after the box that shows an error.
                         timer.Stop();
 
                         while (rs.Read()) {
@@ -64,8 +64,10 @@ namespace MelvoRix {
                             referencia = rs.GetString(3);
                             sql = "SELECT liberado FROM tempmobile WHERE mobile='" + escapa(referencia) + "'";
                             OdbcDataReader r = Banco.consultaODBC(sql);
-                            r.Read();
-                            liberado = r.GetString(0);
+                            // A row whose device has no tempmobile entry, such as a message
+                            // with referencia 0, reads as not liberado.
+                            liberado = r.Read() ? r.GetString(0) : "0";
+                            r.Close();
 
                             int   id =          rs.GetInt32(0);
                             string  notificacao=rs.GetString(2);
@@ -82,6 +84,7 @@ namespace MelvoRix {
                                     OdbcDataReader r1 = Banco.consultaODBC("SELECT nome FROM vendedores WHERE codigo='"+escapa(rs.GetString(6))+"'");
                                     r1.Read();
                                     notificacao = "Mensagem enviada pelo Garçom ( " + r1.GetString(0) + " ) \n\n" + notificacao;
+                                    r1.Close();
                                     Banco.insere("UPDATE notificacoes SET notificacao='" + escapa(notificacao) + "' WHERE id='" + id + "'");
                                 }
 
@@ -154,6 +157,7 @@ namespace MelvoRix {
                                         sql = "INSERT INTO Cancelamentos (idProduto, descricao, referencia, qtde, valor, motivo, usuario, tipo, idcaixa)";
                                         sql += " VALUES ('" + escapa(rs1.GetString(0)) + "','" + escapa(rs1.GetString(1)) + "','" + escapa(rs1.GetString(2)) + "',";
                                         sql += "'" + escapa(rs1.GetString(3)) + "','" + escapa(rs1.GetString(4)) + "','" + escapa(notificacao) + "','AUTOATENDIMENTO','COMANDA','1')";
+                                        rs1.Close();
 
                                         Banco.insere(sql);
                                         Banco.insere("DELETE FROM itemcomanda WHERE idLanc='" + escapa(idRemover) + "'");
@@ -193,6 +197,7 @@ namespace MelvoRix {
                                                 // when a new tab is created. Example: SeqComanda 41
                                                 // gives the new tab idPedido 42 and stores 42.
                                                 Int32 seq = rs3.GetInt32(0) + 1;
+                                                rs3.Close();
 
                                                 sql = "SELECT * FROM comanda WHERE Comanda='" + escapa(mesa) + "'";
                                                 OdbcDataReader rs2 = Banco.consultaODBC(sql);
@@ -213,6 +218,7 @@ namespace MelvoRix {
                                                         sql += "'CLIENTE', '" + escapa(rs1.GetString(7)) + "', '" + escapa(rs1.GetString(8)) + "','" + escapa(rsd.GetString(0)) + "','" + escapa(rs1.GetString(9)) + "','1')";
 
                                                         Banco.insere(sql);
+                                                        rsd.Close();
                                                     }
 
                                                     sql = "Update comanda SET status = 2 WHERE Comanda = '" + escapa(mesa) + "'";
@@ -238,14 +244,17 @@ namespace MelvoRix {
                                                         sql += "'CLIENTE', '" + escapa(rs1.GetString(7)) + "', '" + escapa(rs1.GetString(8)) + "','" + escapa(rsd.GetString(0)) + "','" + escapa(rs1.GetString(9)) + "','1')";
 
                                                         Banco.insere(sql);
+                                                        rsd.Close();
                                                     }
 
                                                     sql = "Update comanda SET status = 2 WHERE Comanda = '" + escapa(mesa) + "'";
                                                     Banco.insere(sql);    
                                                 }
+                                                rs2.Close();
                                                 //limpar temp
                                                 Banco.insere("DELETE FROM tempitemcomanda WHERE idAparelho='" + escapa(referencia) + "' AND  status='L'");
                                             }
+                                            rs1.Close();
                                     
                                         }
                                     }
@@ -265,6 +274,7 @@ namespace MelvoRix {
                         atualizar();
                         timer.Start();
                     }
+                    rs.Close();
                 }
                 else {
                     // While minimized, ticks only refresh the grids and flash the window. Pending
@@ -274,6 +284,8 @@ namespace MelvoRix {
             }
             catch (Exception erro) {
                 MessageBox.Show(erro.Message);    
+                // The batch stopped the timer; polling goes on once the error is read.
+                timer.Start();
             }
         }
 
@@ -435,6 +447,7 @@ namespace MelvoRix {
             if (rs.HasRows) {
                 FlashWindow.Flash(this);    
             }
+            rs.Close();
         }
 
         private void btnAtualizar_Click(object sender, EventArgs e) {
