@@ -141,6 +141,14 @@ namespace VALRALINComanda.Tests {
                 Assert.Equal(3000, timer.Interval);
                 Assert.True(timer.Enabled);
                 Assert.Equal(new[] { "Salvo com sucesso!" }, caixas.Textos);
+
+                foreach (string recusado in new[] { "", "0" }) {
+                    tick.Text = recusado;
+                    Janela.Clicar(j, "btnSalvar");
+                }
+                Assert.Equal(3000, timer.Interval);
+                Assert.True(timer.Enabled);
+                Assert.Equal(new[] { "Salvo com sucesso!", "Digite um intervalo de pelo menos 1 segundo", "Digite um intervalo de pelo menos 1 segundo" }, caixas.Textos);
             }
         }
 

@@ -293,7 +293,7 @@ namespace MelvoRix {
             timer.Enabled = false;
             timer.Stop();
             // The box holds seconds and Interval takes milliseconds: "10" gives 10000. Empty text
-            // makes Convert.ToInt32 throw, and "0" gives an Interval below 1, which Timer rejects.
+            // and "0" are refused by btnSalvar_Click before they get here.
             timer.Interval = Convert.ToInt32(txtTick.Text) * 1000;
             timer.Enabled = true;
             timer.Start();
@@ -490,6 +490,11 @@ namespace MelvoRix {
         }
 
         private void btnSalvar_Click(object sender, EventArgs e) {
+            int segundos;
+            if (!int.TryParse(txtTick.Text, out segundos) || segundos < 1) {
+                MessageBox.Show("Digite um intervalo de pelo menos 1 segundo", "VALRALINComanda", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             atualizaTimer();
             MessageBox.Show("Salvo com sucesso!", "VALRALINComanda", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
