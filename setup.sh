@@ -27,6 +27,6 @@ if ! mysqladmin ping >/dev/null 2>&1 && ! mysqladmin -uroot -pYOUR_PASSWORD ping
 fi
 # Root logs in with the password of Banco's connection string, and by socket as before.
 mysql -uroot -e "ALTER USER 'root'@'localhost' IDENTIFIED VIA mysql_native_password USING PASSWORD('YOUR_PASSWORD') OR unix_socket"
-mysql -uroot < 003_MelvoRix/src/mgmcomanda.sql
+mysql -uroot < MelvoRix/mgmcomanda.sql
 
 dotnet build VALRALINComanda.slnx
