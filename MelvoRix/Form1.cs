@@ -88,7 +88,7 @@ namespace MelvoRix {
                                     Banco.insere("UPDATE notificacoes SET notificacao='" + escapa(notificacao) + "' WHERE id='" + id + "'");
                                 }
 
-                                System.Windows.Forms.MessageBox.Show(notificacao, "Mensagem do garçom", System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Asterisk);
+                                MessageBox.Show(notificacao, "Mensagem do garçom", MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
                                 Banco.insere("UPDATE notificacoes SET status='1' WHERE id='" + id + "'");
                                 // Message rows are closed right after they are shown and skip the
                                 // posting logic below.
@@ -117,11 +117,11 @@ namespace MelvoRix {
                                         resp = "Yes";
                                     }
                                     else if (notificacao.ToLower().Contains("terminado")) {
-                                        System.Windows.Forms.MessageBox.Show(notificacao, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);//aceitar
+                                        MessageBox.Show(notificacao, "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);//aceitar
                                         resp = "Yes";
                                     }//aparecer notificacao finalizado
                                     else {
-                                        System.Windows.Forms.DialogResult res = System.Windows.Forms.MessageBox.Show(notificacao + "\nConfirma?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
+                                        DialogResult res = MessageBox.Show(notificacao + "\nConfirma?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                         // resp holds the DialogResult name, so "Yes" or "No".
                                         resp = res.ToString();
                                     }
@@ -134,12 +134,12 @@ namespace MelvoRix {
                                         resp = "Yes";
                                     }
                                     else {
-                                        System.Windows.Forms.DialogResult res = System.Windows.Forms.MessageBox.Show(notificacao + "\nConfirma?", "", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question);
+                                        DialogResult res = MessageBox.Show(notificacao + "\nConfirma?", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                         resp = res.ToString();
                                     }
                                 }
 
-                                if (resp.ToString() == "Yes") {
+                                if (resp == "Yes") {
                                     Banco.insere("UPDATE notificacoes SET inserido='1' WHERE id='" + id + "'");
 
                                     if (tipoMensagem == 3) {//liberado
@@ -149,7 +149,7 @@ namespace MelvoRix {
                                     else if (tipoMensagem == 2) {//remover
                                         log(notificacao, "EXCLUSAO");
                                         sql = "SELECT idProduto,Descricao,Comanda,itemcomanda.qtde,Valor FROM itemcomanda ";
-                                        sql += "INNER JOIN produtos ON produtos.Codigo = itemcomanda.idProduto WHERE idLanc='" + escapa(idRemover) + "'"; sql = (sql ?? "");
+                                        sql += "INNER JOIN produtos ON produtos.Codigo = itemcomanda.idProduto WHERE idLanc='" + escapa(idRemover) + "'";
 
                                         OdbcDataReader rs1 = Banco.consultaODBC(sql);
                                         rs1.Read();
