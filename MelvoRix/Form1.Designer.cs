@@ -410,7 +410,7 @@ namespace MelvoRix {
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "VALRALINComanda Notificações";
-            this.Load += new System.EventHandler(this.Form1_Load_1);
+            this.Load += new System.EventHandler(this.Form1_Load);
             this.Resize += new System.EventHandler(this.Form1_Resize);
             this.tabs.ResumeLayout(false);
             this.tabPage3.ResumeLayout(false);

@@ -360,7 +360,7 @@ namespace MelvoRix {
             cmbGarcom.SelectedIndex = 0;
         }
 
-        private void Form1_Load_1(object sender, EventArgs e) {
+        private void Form1_Load(object sender, EventArgs e) {
             Player.SoundLocation = @"C:\VALRALINComanda\campainha.wav";
             // Dates are compared without time, so the default range runs from yesterday to
             // tomorrow.
