@@ -9,11 +9,11 @@ namespace ftpmgm
         /// <summary>
         /// Errors are printed and swallowed, so a failed upload never stops the next one in Main.
         /// </summary>
-        static void Upload(string ftpfilepath, string inputfilepath,string ftps,string usuario,string senha)
+        static void Upload(string ftpfilepath, string inputfilepath,string ftpserver,string usuario,string senha)
         {
             try
             {
-                string ftphost = "ftp://"+ftps+ftpfilepath;
+                string ftphost = "ftp://"+ftpserver+ftpfilepath;
 
                 FtpWebRequest ftpwebrequest = (FtpWebRequest)FtpWebRequest.Create(ftphost);
                 ftpwebrequest.Credentials = new NetworkCredential(usuario,senha);
