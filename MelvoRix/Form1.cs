@@ -11,7 +11,7 @@ namespace MelvoRix {
 
         DataTable datagrid;
         System.Media.SoundPlayer Player = new System.Media.SoundPlayer();
-        PermitirNumero n = new PermitirNumero();
+        PermitirNumero permitirNumero = new PermitirNumero();
         string sql;
         string idRemover, liberado;
         string referencia = "";
@@ -500,7 +500,7 @@ namespace MelvoRix {
         }
 
         private void txtTick_KeyPress(object sender, KeyPressEventArgs e) {
-            n.semVirgula(e);
+            permitirNumero.semVirgula(e);
         }
 
         private void dgv_RowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e) {
